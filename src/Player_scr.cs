@@ -212,6 +212,7 @@ public class Player_scr : MonoBehaviour {
   			GetComponent<AudioSource>().pitch = Random.Range(0.8f, 1.2f);
   			GetComponent<AudioSource>().Play();
         multiplier++;
+        multiCooldown = 300;
   		}
   	}
     // Blades kill even while ramming.
