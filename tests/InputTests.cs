@@ -19,6 +19,8 @@ public class InputTests {
 	[Fact]
 	public void AxesGivePressEdgesThroughTheirBuffers() {
 		Game.Empty();
+		// Nothing held: the held checks refresh the buffers that the press checks read.
+		Assert.False(Input_scr.Up() || Input_scr.Down() || Input_scr.Left() || Input_scr.UIForward());
 		Input.axes["LeftTrigger"] = 1f;
 		Input.axes["Forward"] = 1f;
 		Input.axes["VerticalAxis"] = -1f;
