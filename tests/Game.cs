@@ -19,6 +19,7 @@ static class Game {
 		Engine.Load(1);
 		Host.Run("1");
 		PlayerPrefs.DeleteAll();
+		UnityEngine.Random.seed = 1;
 		if (diffi > 0) PlayerPrefs.SetInt("Diffi", diffi);
 		Engine.Load(Array.IndexOf(Scenes.Names, scene));
 	}
@@ -39,4 +40,13 @@ static class Game {
 	public static GameObject Find(string name) { return GameObject.Find(name); }
 
 	public static string Text(string name) { return Find(name).GetComponent<TextMesh>().text; }
+
+	/// <summary>
+	/// A clip that plays at a twentieth of full loudness throughout.
+	/// </summary>
+	public static AudioClip Loud() {
+		float[] samples = new float[10000];
+		for (int i = 0; i < samples.Length; i++) samples[i] = 0.05f;
+		return new AudioClip("loud", samples, 1000);
+	}
 }
