@@ -56,6 +56,15 @@ public static class Scenes {
 		return colors;
 	}
 
+	// The menus' camera: its first AudioSource plays the effects, the second the music.
+	static GameObject MenuCamera() {
+		GameObject cam = Obj("Main Camera", null, "MainCamera");
+		cam.AddComponent<Camera>();
+		cam.AddComponent<AudioSource>();
+		cam.AddComponent<AudioSource>();
+		return cam;
+	}
+
 	static void Intro() {
 		GameObject intro = Obj("Intro");
 		Intro_scr s = intro.AddComponent<Intro_scr>();
@@ -66,11 +75,7 @@ public static class Scenes {
 	}
 
 	static void Menu() {
-		GameObject cam = Obj("Main Camera", null, "MainCamera");
-		cam.AddComponent<Camera>();
-		cam.AddComponent<AudioSource>();
-		cam.AddComponent<AudioSource>();
-		MainMenu_scr s = cam.AddComponent<MainMenu_scr>();
+		MainMenu_scr s = MenuCamera().AddComponent<MainMenu_scr>();
 		s.selSound = Silent("select");
 		s.forwardSound = Silent("forward");
 		s.backSound = Silent("back");
@@ -92,11 +97,7 @@ public static class Scenes {
 	}
 
 	static void LevelSelect() {
-		GameObject cam = Obj("Main Camera", null, "MainCamera");
-		cam.AddComponent<Camera>();
-		cam.AddComponent<AudioSource>();
-		cam.AddComponent<AudioSource>();
-		LevelSelect_scr s = cam.AddComponent<LevelSelect_scr>();
+		LevelSelect_scr s = MenuCamera().AddComponent<LevelSelect_scr>();
 		s.selSound = Silent("select");
 		s.forwardSound = Silent("forward");
 		s.backSound = Silent("back");

@@ -112,6 +112,8 @@ public class PlayTests {
 		Assert.NotNull(Ship.transform.Find("BlockTrail"));
 		Game.Run("60");
 		Assert.True(block == null);
+		Assert.True(Game.Find("BoostBar").transform.localScale.x > 4f);
+		Assert.True(Ship.transform.Find("trailBB").GetComponent<Renderer>().enabled);
 		Assert.Equal(1, levelManager_scr.level);
 		Ship.multiplier = 19;
 		Ahead(Chunk.block);
