@@ -64,7 +64,7 @@ namespace UnityEngine {
 		/// </summary>
 		public static void Step() {
 			foreach (MonoBehaviour b in behaviours.ToArray()) {
-				if (!b.started && b.enabled && b.gameObject.activeInHierarchy && !b.gameObject.destroyed) {
+				if (!b.started && b.enabled && b.gameObject.activeInHierarchy) {
 					b.started = true;
 					Send(b, "Start", null);
 				}
@@ -78,7 +78,11 @@ namespace UnityEngine {
 				invokes.Remove(c);
 				if (c.target != null) Send(c.target, c.method, null);
 			}
-			foreach (GameObject o in destroys.ToArray()) Remove(o);
+			foreach (GameObject o in destroys) {
+				// A destroyed child leaves its parent, so Find no longer sees it.
+				if (o.transform.parent != null) o.transform.parent.children.Remove(o.transform);
+				Remove(o);
+			}
 			destroys.Clear();
 			objects.RemoveAll(o => o.destroyed);
 			behaviours.RemoveAll(b => b.gameObject.destroyed);

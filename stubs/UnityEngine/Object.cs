@@ -55,7 +55,7 @@ namespace UnityEngine {
 				if (c is Behaviour b) ((Behaviour)n).enabled = b.enabled;
 				copy.Add(n);
 			}
-			foreach (Transform child in source.transform.children.ToArray()) {
+			foreach (Transform child in source.transform.children) {
 				Clone(child.gameObject, copy.transform);
 			}
 			return copy;
