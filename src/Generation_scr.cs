@@ -74,11 +74,15 @@ public class Generation_scr : MonoBehaviour {
 
 		playerPos = new Vector2( Mathf.Round((player.transform.position.x - 20f) / 40f) , Mathf.Round((player.transform.position.y - 20f) / 40f));
 
-		// Each branch handles a one-cell step along one axis; any other difference matches none of
-		// them.
+		// Each branch handles a one-cell step along one axis; a diagonal step takes x now and y on
+		// the next frame.
 		if (playerPos != buffer) {
 			
 			Vector2 dif = playerPos - buffer;
+			if (dif.x != 0f && dif.y != 0f) {
+				playerPos.y = buffer.y;
+				dif.y = 0f;
+			}
 
 			// Moving right: the left column is destroyed, the other two shift left in the
 			// references, and a new right column is built around the new cell.

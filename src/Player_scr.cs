@@ -204,7 +204,7 @@ public class Player_scr : MonoBehaviour {
   			rageActive = false;
         trail.GetComponent<AudioSource>().volume = 0;
         PlayerPrefs.SetInt("DeathCount", PlayerPrefs.GetInt("DeathCount") + 1);
-  		}else if(rageActive || rageGrace > 0)
+  		}else if(rageActive || rageGrace >= 0)
   		{
   			col.GetComponent<block_scr>().DestroyMe();
         GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("sfxVol");

@@ -26,14 +26,14 @@ public class Timer_scr : MonoBehaviour {
 
             transform.Find("TimerS").GetComponent<TextMesh>().text = Mathf.Floor(levelTime).ToString();
             // The hundredths are rounded, so 0.05 becomes "5" and needs a leading zero to show
-            // ":05".
+            // ":05"; 0.995 and up would round to 100, so they show ":99".
             if (Mathf.Round((levelTime - Mathf.Floor(levelTime)) * 100) < 10)
             {
                 transform.Find("TimerMS").GetComponent<TextMesh>().text = ":0" + Mathf.Round((levelTime - Mathf.Floor(levelTime)) * 100).ToString();
             }
             else
             {
-                transform.Find("TimerMS").GetComponent<TextMesh>().text = ":" + Mathf.Round((levelTime - Mathf.Floor(levelTime)) * 100).ToString();
+                transform.Find("TimerMS").GetComponent<TextMesh>().text = ":" + Mathf.Min(Mathf.Round((levelTime - Mathf.Floor(levelTime)) * 100), 99).ToString();
             }
         }
 	}

@@ -91,8 +91,8 @@ public class block_scr : MonoBehaviour
 		
 			if(blockType == 1)
 			{
-				// Both x and y use startScale.y, so the pulse makes the block square.
-				transform.localScale = Vector3.Lerp(transform.localScale, new Vector3(value*amplitude+startScale.y, value*amplitude+startScale.y, value*amplitude+startScale.z), lerpSpeed);
+				// Each axis swells by the same amount from its start, so a rectangular block stays rectangular.
+				transform.localScale = Vector3.Lerp(transform.localScale, new Vector3(value*amplitude+startScale.x, value*amplitude+startScale.y, value*amplitude+startScale.z), lerpSpeed);
 			}
 			
 			else if(blockType == 2)

@@ -60,8 +60,8 @@ public class scoreParticle_scr : MonoBehaviour {
             sum += Mathf.Abs(spectrum[i]);
         }
 
-        // randomAmplitudeA can be negative, so particles tilt either way.
-        transform.localEulerAngles = Vector3.Lerp(transform.localEulerAngles, new Vector3(startAngle.x, startAngle.y, sum * amplitude * randomAmplitudeA*10 - startAngle.z), lerpSpeed);
+        // randomAmplitudeA can be negative, so particles tilt either way, turning the short way round.
+        transform.localEulerAngles = new Vector3(startAngle.x, startAngle.y, Mathf.LerpAngle(transform.localEulerAngles.z, sum * amplitude * randomAmplitudeA*10 + startAngle.z, lerpSpeed));
 
         transform.localScale = Vector3.Lerp(transform.localScale, new Vector3(sum * amplitude * randomAmplitude + startScale.x, sum * amplitude * randomAmplitude + startScale.y, startScale.z), lerpSpeed);
     }

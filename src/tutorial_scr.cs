@@ -16,7 +16,7 @@ public class tutorial_scr : MonoBehaviour {
     private Vector3 key_leftSuppScale;
     private Vector3 key_rightSuppScale;
 
-    private int timer;
+    private int timer = 15;
 
 	// Use this for initialization
 	void Start () {

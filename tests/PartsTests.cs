@@ -94,12 +94,19 @@ public class PartsTests {
 		GameObject o = new GameObject("score");
 		o.AddComponent<TextMesh>();
 		o.AddComponent<scoreParticle_scr>().life = 30;
+		o.transform.localEulerAngles = new Vector3(0f, 0f, 30f);
 		AudioSource sound = o.AddComponent<AudioSource>();
 		sound.clip = Game.Loud();
+		Game.Run("5");
+		Assert.Equal(30f, o.transform.localEulerAngles.z, 3);
 		sound.Play();
-		Game.Run("10");
+		// It tilts at most 75 degrees either way from its start, the short way round.
+		for (int i = 0; i < 10; i++) {
+			Game.Run("1");
+			Assert.True(Mathf.Abs((o.transform.localEulerAngles.z + 150f) % 360f - 180f) <= 75.01f);
+		}
 		Assert.True(o.transform.localScale.x > 1.5f);
-		Game.Run("21");
+		Game.Run("16");
 		Assert.True(o != null);
 		Game.Run("1");
 		Assert.True(o == null);

@@ -44,7 +44,7 @@ public class PlayTests {
 	}
 
 	[Fact]
-	public void CrossingAChunkBorderRightMovesTheColumns() {
+	public void CrossingChunkBordersMovesTheGrid() {
 		Game.Load("Play", 2);
 		Game.Run("1");
 		Assert.Equal(6, Engine.objects.FindAll(o => o.name == "chunk(Clone)").Count);
@@ -54,6 +54,13 @@ public class PlayTests {
 		Assert.Equal(7, chunks.Count);
 		Assert.DoesNotContain(chunks, c => c.transform.position.x < 0f);
 		Assert.Equal(3, chunks.FindAll(c => c.transform.position.x == 80f).Count);
+		// A diagonal step, across an x and a y border in one frame, moves both.
+		Ship.transform.position = new Vector3(110f, 50f, 0f);
+		Game.Run("2");
+		chunks = Engine.objects.FindAll(o => o.name == "chunk(Clone)");
+		Assert.DoesNotContain(chunks, c => c.transform.position.x < 40f || c.transform.position.y < 0f);
+		Assert.Equal(3, chunks.FindAll(c => c.transform.position.x == 120f).Count);
+		Assert.Equal(3, chunks.FindAll(c => c.transform.position.y == 80f).Count);
 	}
 
 	[Fact]

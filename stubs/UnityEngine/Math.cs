@@ -78,6 +78,7 @@ namespace UnityEngine {
 		public static float Round(float f) { return (float)System.Math.Round(f); }
 		public static float Floor(float f) { return (float)System.Math.Floor(f); }
 		public static float Abs(float f) { return System.Math.Abs(f); }
+		public static float Min(float a, float b) { return System.Math.Min(a, b); }
 		public static float Sin(float f) { return (float)System.Math.Sin(f); }
 		public static float Cos(float f) { return (float)System.Math.Cos(f); }
 		public static float Atan2(float y, float x) { return (float)System.Math.Atan2(y, x); }
