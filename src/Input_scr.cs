@@ -41,7 +41,7 @@ public class Input_scr : MonoBehaviour {
     }
     // Called only to refresh touchDownBuffer after the edge test; moving it above the test would
     // make the edge never fire.
-    if(Touch()){}
+    Touch();
 
     return val;
   }
@@ -127,7 +127,7 @@ public class Input_scr : MonoBehaviour {
 			if(!leftBuffer) {val = true;}
 		}
     // Refreshes leftBuffer after reading it; swapping the order would hide every trigger press.
-    if(Left()){}
+    Left();
 		return val;
 	}
 
@@ -176,7 +176,7 @@ public class Input_scr : MonoBehaviour {
 			if(!rightBuffer) {val = true;}
 		}
     // Refreshes rightBuffer after the edge test, as LeftDown does.
-    if(Right()){}
+    Right();
 		return val;
 	}
 	public static bool Right(){
@@ -219,11 +219,10 @@ public class Input_scr : MonoBehaviour {
     {
       for(int i = 0; i < Input.touchCount; i++)
       {
-        Touch touch = Input.GetTouch(i);
-        Vector2 pos = touch.position;
+        Vector2 pos = Input.GetTouch(i).position;
         if(pos.x < Screen.width/2 + (Screen.width/5) )
         {
-          if( Input.GetTouch(i).position.x > Screen.width/2 - (Screen.width/5) )
+          if( pos.x > Screen.width/2 - (Screen.width/5) )
           {
             val = true;
           }
@@ -253,11 +252,10 @@ public class Input_scr : MonoBehaviour {
     {
       for(int i = 0; i < Input.touchCount; i++)
       {
-        Touch touch = Input.GetTouch(i);
-        Vector2 pos = touch.position;
+        Vector2 pos = Input.GetTouch(i).position;
         if(pos.x < Screen.width/2 + (Screen.width/5) )
         {
-          if( Input.GetTouch(i).position.x > Screen.width/2 - (Screen.width/5) )
+          if( pos.x > Screen.width/2 - (Screen.width/5) )
           {
             val = true;
           }
@@ -277,7 +275,7 @@ public class Input_scr : MonoBehaviour {
 			val = true;
 		}
     // Refreshes forwardBuffer for the next edge test.
-    if(UIForward()){}
+    UIForward();
 		return val;
 	}
 
@@ -313,7 +311,7 @@ public class Input_scr : MonoBehaviour {
 			val = true;
 		}
     // Refreshes backwardsBuffer for the next edge test.
-    if(UIBackwards()){}
+    UIBackwards();
 		return val;
 	}
 
