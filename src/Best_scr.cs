@@ -15,7 +15,7 @@ public class Best_scr : MonoBehaviour {
 	/// Frame countdown for flash. It recolours when the countdown drops below zero: the first time
 	/// on the fifth call, then every fourth call.
 	/// </summary>
-	private int i = 3;
+	private int flashCount = 3;
 	private int best;
 	private bool SFXplayed;
 
@@ -90,13 +90,13 @@ public class Best_scr : MonoBehaviour {
 			GetComponent<AudioSource>().Play(); //Sound
 		}
 
-		if (i < 0) {
-			i = 3;
+		if (flashCount < 0) {
+			flashCount = 3;
 			GetComponent<TextMesh>().color = new Color( Random.Range(0f , 1f) , Random.Range(0f , 1f) , Random.Range(0f , 1f) , 1f);
 			transform.Find("BackBlock").localScale = new Vector3( 1.8f , transform.Find("BackBlock").localScale.y , 1f);
 			transform.localPosition = new Vector3( -17.16f , 8.5f , 3f);
 			transform.localScale = new Vector3( 1.5f , 1.5f , 1.5f);
 		}
-		i--;
+		flashCount--;
 	}
 }

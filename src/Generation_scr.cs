@@ -63,10 +63,10 @@ public class Generation_scr : MonoBehaviour {
 				boostCounter = 0;
 				// Places the blade 70 moves ahead of the player, gives it a lifetime of 300
 				// through timeDeath_scr, and scales it randomly by 0.8 to 1.5.
-				GameObject bit = Instantiate( blade , player.transform.position + player.GetComponent<Player_scr>().deltaMovement * 70 , Quaternion.identity) as GameObject;
-				bit.AddComponent<timeDeath_scr>();
-				bit.GetComponent<timeDeath_scr>().lifetime = 300;
-				bit.transform.localScale *= Random.Range(0.8f , 1.5f);
+				GameObject newBlade = Instantiate( blade , player.transform.position + player.GetComponent<Player_scr>().deltaMovement * 70 , Quaternion.identity) as GameObject;
+				newBlade.AddComponent<timeDeath_scr>();
+				newBlade.GetComponent<timeDeath_scr>().lifetime = 300;
+				newBlade.transform.localScale *= Random.Range(0.8f , 1.5f);
 			}
 		} else {
 			boostCounter = 0;

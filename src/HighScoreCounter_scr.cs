@@ -10,39 +10,39 @@ public class HighScoreCounter_scr : MonoBehaviour {
 
 	private Vector3 startPos;
 	private Vector3 suppPos;
-	private LevelSelect_scr lvl;
+	private LevelSelect_scr levelSelect;
 	private int posCache;
 
 	// Use this for initialization
 	void Start () {
-		lvl = GameObject.Find("Main Camera").GetComponent<LevelSelect_scr>();
+		levelSelect = GameObject.Find("Main Camera").GetComponent<LevelSelect_scr>();
 		startPos = transform.position;
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		if (posCache != lvl.menuPos) {
-			if (lvl.menuPos == 1) {
+		if (posCache != levelSelect.menuPos) {
+			if (levelSelect.menuPos == 1) {
 				suppPos = new Vector3(10.75f , 2.09f , 0f);
 				transform.position = suppPos;
 			}
-			if (lvl.menuPos == 2) {
+			if (levelSelect.menuPos == 2) {
 				suppPos = startPos;
 				transform.position = new Vector3(10.75f , 2.09f , 0f);
 				GetComponent<TextMesh>().text = "High Score : " + PlayerPrefs.GetInt("BestEasy").ToString();
 			}
-			if (lvl.menuPos == 3) {
+			if (levelSelect.menuPos == 3) {
 				suppPos = startPos;
 				transform.position = new Vector3(10.75f , 2.09f , 0f);
 				GetComponent<TextMesh>().text = "High Score : " + PlayerPrefs.GetInt("BestUltra").ToString();
 			}
-			if (lvl.menuPos == 4) {
+			if (levelSelect.menuPos == 4) {
 				suppPos = startPos;
 				transform.position = new Vector3(10.75f , 2.09f , 0f);
 				GetComponent<TextMesh>().text = "High Score : " + PlayerPrefs.GetInt("BestYOLO").ToString();
 			}
 		}
-		posCache = lvl.menuPos;
+		posCache = levelSelect.menuPos;
 
 		// Each frame covers 20% of the remaining distance.
 		transform.position = Vector3.Lerp(transform.position , suppPos , 0.2f);

@@ -22,7 +22,7 @@ public class Player_scr : MonoBehaviour {
   public GameObject GOScreen;
   GameObject trail;
   GameObject trailBB;
-  int count1 = 0;
+  int colorCount = 0;
   void Start () {
     GlobalData_scr.seed = Random.Range(0, 100000);
     trail = transform.FindChild("trail").gameObject;
@@ -91,12 +91,12 @@ public class Player_scr : MonoBehaviour {
     		actualSpeed = rageSpeed;
     		rageLevels --;
         trail.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("sfxVol");
-        if(count1 < 0)
+        if(colorCount < 0)
         {
-          count1 = 4;
+          colorCount = 4;
           GetComponent<Renderer>().material.color = new Color(Random.Range(0f, 1f),Random.Range(0f, 1f),Random.Range(0f, 1f));
           trailBB.GetComponent<Renderer>().material.color = GetComponent<Renderer>().material.color;
-        }else{count1--;}
+        }else{colorCount--;}
       }else{
     		actualSpeed = normalSpeed;
     		GetComponent<Renderer>().material.color = Color.white;

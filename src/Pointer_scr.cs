@@ -21,12 +21,12 @@ public class Pointer_scr : MonoBehaviour {
     if(count < 0)
     {
       count = -1;
-      GameObject[] twig = GameObject.FindGameObjectsWithTag("Hexagon");
-      for(int i = 0; i < twig.Length; i ++)
+      GameObject[] hexagons = GameObject.FindGameObjectsWithTag("Hexagon");
+      for(int i = 0; i < hexagons.Length; i ++)
       {
-        if(!target.Contains(twig[i]))
+        if(!target.Contains(hexagons[i]))
         {
-          target.Add(twig[i]);
+          target.Add(hexagons[i]);
         }
       }
       // Pairwise swap pass that puts the nearest target at index 0; deleted objects compare equal

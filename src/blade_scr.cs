@@ -11,7 +11,7 @@ public class blade_scr : MonoBehaviour
 	
 	GameObject child;
 	
-	int i;
+	int colorToggle;
 	
 	float rotationSpeed = 5;
 	
@@ -40,17 +40,17 @@ public class blade_scr : MonoBehaviour
 		{
 			count = 3;
 			
-			if(i == 1)
+			if(colorToggle == 1)
 			{
-				i = 0;
+				colorToggle = 0;
 				
 				child.GetComponent<Renderer>().material.color = color2;
 				GetComponent<Renderer>().material.color = color1;
 			}
 			
-			else if(i == 0)
+			else if(colorToggle == 0)
 			{
-				i = 1;
+				colorToggle = 1;
 				
 				child.GetComponent<Renderer>().material.color = color1;
 				GetComponent<Renderer>().material.color = color2;

@@ -19,7 +19,7 @@ public class circleMovement_scr : MonoBehaviour {
 
     //color change count
     private int count = 0;
-    private int i = 1;
+    private int colorToggle = 1;
 
 	// Use this for initialization
 	void Start () 
@@ -61,16 +61,16 @@ public class circleMovement_scr : MonoBehaviour {
             count = 3; //wait this many frames before color change
 
             //color change algorithm
-            if (i == 1)
+            if (colorToggle == 1)
             {
                 // Because count is reset to 3 and only switches below zero, the color changes
                 // every fifth frame.
-                i = 0;
+                colorToggle = 0;
                 GetComponent<Renderer>().material.color = color1;
             }
-            else if (i == 0)
+            else if (colorToggle == 0)
             {
-                i = 1;
+                colorToggle = 1;
                 GetComponent<Renderer>().material.color = color2;
             }
         }

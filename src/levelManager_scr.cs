@@ -12,7 +12,7 @@ public class levelManager_scr : MonoBehaviour {
     /// for each run.
     /// </summary>
     public static int level=1;
-    private int cache;
+    private int multiplierCache;
     private int levelCache;
 
     private Vector3 suppScale;
@@ -60,7 +60,7 @@ public class levelManager_scr : MonoBehaviour {
         transform.localScale = Vector3.Lerp(transform.localScale, suppScaleBuffer, 0.1f);
 
         //Worse calculation equation EVER
-        if (cache != playerScr.multiplier)
+        if (multiplierCache != playerScr.multiplier)
         {
             // Checks are not exclusive and run in rising order, so the highest threshold met wins;
             // e.g. 65 ends at level 4. Below 20 the level is left as it was and never drops back
@@ -289,7 +289,7 @@ public class levelManager_scr : MonoBehaviour {
 
         }
         // Stored at the end so the next frame only recomputes after a change.
-        cache = playerScr.multiplier;
+        multiplierCache = playerScr.multiplier;
         levelCache = level;
 	}
 }

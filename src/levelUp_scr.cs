@@ -11,7 +11,7 @@ public class levelUp_scr : MonoBehaviour {
 
     private GameObject child;
 
-    private int i;
+    private int colorToggle;
     private int count;
 
 	// Use this for initialization
@@ -25,14 +25,14 @@ public class levelUp_scr : MonoBehaviour {
         {
             // Reset to 4 and counted down to below zero gives a change every five frames.
             count = 4;
-            if (i == 1)
+            if (colorToggle == 1)
             {
-                i = 0;
+                colorToggle = 0;
                 child.GetComponent<Renderer>().material.color = color2;
                 GetComponent<Renderer>().material.color = new Color(Random.Range(0.4f, 0.8f), Random.Range(0.4f, 0.8f), Random.Range(0.4f, 0.8f), 1);
-            } else if (i == 0)
+            } else if (colorToggle == 0)
             {
-                i = 1;
+                colorToggle = 1;
                 child.GetComponent<Renderer>().material.color = color1;
                 GetComponent<Renderer>().material.color = new Color(Random.Range(0.4f, 0.8f), Random.Range(0.4f, 0.8f), Random.Range(0.4f, 0.8f), 1);
             }

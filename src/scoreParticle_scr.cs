@@ -48,16 +48,16 @@ public class scoreParticle_scr : MonoBehaviour {
         }
 
         // A new buffer every frame; detail sets how many output samples are summed.
-        float[] spectrum = new float[detail];
+        float[] samples = new float[detail];
 
-        AudioListener.GetOutputData(spectrum, 0);
+        AudioListener.GetOutputData(samples, 0);
 
         float sum = 0;
 
-        for (int i = 0; i < spectrum.Length; i++)
+        for (int i = 0; i < samples.Length; i++)
         {
             // Sums absolute sample values, so louder output gives a bigger angle and scale.
-            sum += Mathf.Abs(spectrum[i]);
+            sum += Mathf.Abs(samples[i]);
         }
 
         // randomAmplitudeA can be negative, so particles tilt either way, turning the short way round.
