@@ -110,43 +110,33 @@ public class chuckGenerator_scr : MonoBehaviour {
                     if (blockCode == 0)
                     {
                         // Integer Range(0, 40) gives offsets 0 to 39 on whole units.
-                        var gameObject = Instantiate(block, transform.position + new Vector3(Random.Range(0, 40), Random.Range(0, 40), 0), Quaternion.identity) as GameObject;
+                        var piece = Instantiate(block, transform.position + new Vector3(Random.Range(0, 40), Random.Range(0, 40), 0), Quaternion.identity) as GameObject;
                         // X and Y scale are rolled separately, so blocks come out as uneven
                         // rectangles, then get a random whole-degree rotation.
-                        gameObject.transform.localScale = new Vector3(Random.Range(0.3f, 0.9f), Random.Range(0.3f, 0.9f), 1);
-                        gameObject.transform.localEulerAngles = new Vector3(gameObject.transform.localEulerAngles.x, gameObject.transform.localEulerAngles.y, Random.Range(0, 360));
+                        piece.transform.localScale = new Vector3(Random.Range(0.3f, 0.9f), Random.Range(0.3f, 0.9f), 1);
+                        piece.transform.localEulerAngles = new Vector3(piece.transform.localEulerAngles.x, piece.transform.localEulerAngles.y, Random.Range(0, 360));
                         // Setting parent after the scale keeps the world size as rolled relative
                         // to this object's own scale.
-                        gameObject.transform.parent = transform;
+                        piece.transform.parent = transform;
                     }
 
                     //Blade circle gen
                     if (blockCode == 1)
                     {
-                        var gameObject = Instantiate(blade, transform.position + new Vector3(Random.Range(0, 40), Random.Range(0, 40), 0), Quaternion.identity) as GameObject;
-                        float localScale;
-
-                      
-                            // Blades use one roll for both axes so they stay circular.
-                            localScale = Random.Range(0.3f, 0.8f);
-
-
-
-                        gameObject.transform.localScale = new Vector3(localScale, localScale, 1);
-                        gameObject.transform.parent = transform;
+                        var piece = Instantiate(blade, transform.position + new Vector3(Random.Range(0, 40), Random.Range(0, 40), 0), Quaternion.identity) as GameObject;
+                        // Blades use one roll for both axes so they stay circular.
+                        float localScale = Random.Range(0.3f, 0.8f);
+                        piece.transform.localScale = new Vector3(localScale, localScale, 1);
+                        piece.transform.parent = transform;
                     }
 
                     //Tri shooter
                     if (blockCode == 2)
                     {
-                        var gameObject = Instantiate(triShooter, transform.position + new Vector3(Random.Range(0, 40), Random.Range(0, 40), 0), Quaternion.identity) as GameObject;
-                        float localScale;
-
-                      
-                            localScale = Random.Range(0.5f, 0.9f);
-
-                        gameObject.transform.localScale = new Vector3(localScale, localScale, 1);
-                        gameObject.transform.parent = transform;
+                        var piece = Instantiate(triShooter, transform.position + new Vector3(Random.Range(0, 40), Random.Range(0, 40), 0), Quaternion.identity) as GameObject;
+                        float localScale = Random.Range(0.5f, 0.9f);
+                        piece.transform.localScale = new Vector3(localScale, localScale, 1);
+                        piece.transform.parent = transform;
                     }
                 }
             }
@@ -159,16 +149,16 @@ public class chuckGenerator_scr : MonoBehaviour {
                 // Blade room places ten blades here; the higher-difficulty branch places fifteen.
                 for (int i = 0; i < 10; i++)
                 {
-                    var gameObject = Instantiate(blade, transform.position + new Vector3(Random.Range(0, 40), Random.Range(0, 40), 0), Quaternion.identity) as GameObject;
+                    var piece = Instantiate(blade, transform.position + new Vector3(Random.Range(0, 40), Random.Range(0, 40), 0), Quaternion.identity) as GameObject;
                     float localScale = Random.Range(0.3f, 0.8f);
-                    gameObject.transform.localScale = new Vector3(localScale, localScale, 1);
-                    gameObject.transform.parent = transform;
+                    piece.transform.localScale = new Vector3(localScale, localScale, 1);
+                    piece.transform.parent = transform;
                 }
             }
 
         } else
         {
-            //ULTRA
+            //YOLO
             if (Random.Range(0, 100) > 5)
             {
                 // Same room odds as the lower difficulties; only the piece mix below differs.
@@ -242,37 +232,27 @@ public class chuckGenerator_scr : MonoBehaviour {
                     //Block gen
                     if (blockCode == 0)
                     {
-                        var gameObject = Instantiate(block, transform.position + new Vector3(Random.Range(0, 40), Random.Range(0, 40), 0), Quaternion.identity) as GameObject;
-                        gameObject.transform.localScale = new Vector3(Random.Range(0.3f, 0.9f), Random.Range(0.3f, 0.9f), 1);
-                        gameObject.transform.localEulerAngles = new Vector3(gameObject.transform.localEulerAngles.x, gameObject.transform.localEulerAngles.y, Random.Range(0, 360));
-                        gameObject.transform.parent = transform;
+                        var piece = Instantiate(block, transform.position + new Vector3(Random.Range(0, 40), Random.Range(0, 40), 0), Quaternion.identity) as GameObject;
+                        piece.transform.localScale = new Vector3(Random.Range(0.3f, 0.9f), Random.Range(0.3f, 0.9f), 1);
+                        piece.transform.localEulerAngles = new Vector3(piece.transform.localEulerAngles.x, piece.transform.localEulerAngles.y, Random.Range(0, 360));
+                        piece.transform.parent = transform;
                     }
 
                     //Blade circle gen
                     if (blockCode == 1)
                     {
-                        var gameObject = Instantiate(blade, transform.position + new Vector3(Random.Range(0, 40), Random.Range(0, 40), 0), Quaternion.identity) as GameObject;
-                        float localScale;
-                      
-                            localScale = Random.Range(0.3f, 0.8f);
-                    
-
-
-                        gameObject.transform.localScale = new Vector3(localScale, localScale, 1);
-                        gameObject.transform.parent = transform;
+                        var piece = Instantiate(blade, transform.position + new Vector3(Random.Range(0, 40), Random.Range(0, 40), 0), Quaternion.identity) as GameObject;
+                        float localScale = Random.Range(0.3f, 0.8f);
+                        piece.transform.localScale = new Vector3(localScale, localScale, 1);
+                        piece.transform.parent = transform;
                     }
 
                     if (blockCode == 2)
                     {
-                        var gameObject = Instantiate(triShooter, transform.position + new Vector3(Random.Range(0, 40), Random.Range(0, 40), 0), Quaternion.identity) as GameObject;
-                        float localScale;
-
-                        
-                            localScale = Random.Range(0.5f, 0.9f);
-
-
-                        gameObject.transform.localScale = new Vector3(localScale, localScale, 1);
-                        gameObject.transform.parent = transform;
+                        var piece = Instantiate(triShooter, transform.position + new Vector3(Random.Range(0, 40), Random.Range(0, 40), 0), Quaternion.identity) as GameObject;
+                        float localScale = Random.Range(0.5f, 0.9f);
+                        piece.transform.localScale = new Vector3(localScale, localScale, 1);
+                        piece.transform.parent = transform;
                     }
                 }
             }
@@ -281,10 +261,10 @@ public class chuckGenerator_scr : MonoBehaviour {
                 // Fifteen blades against ten at lower difficulty.
                 for (int i = 0; i < 15; i++)
                 {
-                    var gameObject = Instantiate(blade, transform.position + new Vector3(Random.Range(0, 40), Random.Range(0, 40), 0), Quaternion.identity) as GameObject;
+                    var piece = Instantiate(blade, transform.position + new Vector3(Random.Range(0, 40), Random.Range(0, 40), 0), Quaternion.identity) as GameObject;
                     float localScale = Random.Range(0.3f, 0.8f);
-                    gameObject.transform.localScale = new Vector3(localScale, localScale, 1);
-                    gameObject.transform.parent = transform;
+                    piece.transform.localScale = new Vector3(localScale, localScale, 1);
+                    piece.transform.parent = transform;
                 }
             }
 

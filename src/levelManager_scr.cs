@@ -242,7 +242,7 @@ public class levelManager_scr : MonoBehaviour {
                 }
             } else if (PlayerPrefs.GetInt("Diffi") == 4)
             {
-                //ULTRA - PER SMALL USE NO LOOP COMPONENT
+                //YOLO - PER SMALL USE NO LOOP COMPONENT
                 mCamera.GetComponent<cameraFollow_scr>().interval = 10;
                 GameObject.Find("BlockParent").GetComponent<blockColor_scr>().interval = 60;
                 // Caps each random channel at 0.3 so the background stays dark.
