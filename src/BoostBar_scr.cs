@@ -3,7 +3,6 @@
  * frame.
  */
 using UnityEngine;
-using UnityEngine.UI;
 
 public class BoostBar_scr : MonoBehaviour {
 

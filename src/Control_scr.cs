@@ -35,10 +35,10 @@ public class Control_scr : MonoBehaviour {
 			for (int i = 0; i < Input.touchCount; ++i) {
 				if (Input.GetTouch(i).position.x > Screen.width/2) {
 					turnVelocity += (2f * turnAcceleration);			
-					angle += -1 * turnVelocity;
+					angle += -turnVelocity;
 				} else {
 					turnVelocity += (2f * turnAcceleration);				
-					angle += 1 * turnVelocity;
+					angle += turnVelocity;
 				}
 			}
 		}

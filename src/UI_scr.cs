@@ -44,15 +44,15 @@ public class UI_scr : MonoBehaviour
 		// Diffi 1 or other values keep the clip already on the AudioSource.
 		if(PlayerPrefs.GetInt("Diffi") == 2)
 		{
-			musicTrack.GetComponent<AudioSource>().clip = MainMenu_scr.musicTrack1;
+			musicTrack.clip = MainMenu_scr.musicTrack1;
 		}
 		if(PlayerPrefs.GetInt("Diffi") == 3)
 		{
-			musicTrack.GetComponent<AudioSource>().clip = MainMenu_scr.musicTrack2;
+			musicTrack.clip = MainMenu_scr.musicTrack2;
 		}
 		if(PlayerPrefs.GetInt("Diffi") == 4)
 		{
-			musicTrack.GetComponent<AudioSource>().clip = MainMenu_scr.musicTrack3;
+			musicTrack.clip = MainMenu_scr.musicTrack3;
 		}
 		
 		musicTrack.loop = true;

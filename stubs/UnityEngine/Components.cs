@@ -60,10 +60,3 @@ namespace UnityEngine {
 	public class HideInInspector : Attribute {
 	}
 }
-
-namespace UnityEngine.UI {
-
-	// The scripts name this namespace without using any of its types.
-	internal class Namespace {
-	}
-}
